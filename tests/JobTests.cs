@@ -136,13 +136,13 @@ public class JobTests : IDisposable
         };
         foreach (var step in steps.Split(", "))
         {
-            var (button, page) = (step.Split(' ')[0], step.Split(' ')[1]);
-            if (button == "close")
+            var words = step.Split(' ');
+            if (words[0] == "close")
                 Frame(menu, CloseX, CloseY);
             else
-                Frame(menu, button == "next" ? NextX : BackX, ArrowY);
+                Frame(menu, words[0] == "next" ? NextX : BackX, ArrowY);
             var lines = Frame(menu);
-            Assert.Equal(page, string.Join("+", markers.Where(m => lines.Contains(m.Item1)).Select(m => m.Item2)));
+            Assert.Equal(words[1], string.Join("+", markers.Where(m => lines.Contains(m.Item1)).Select(m => m.Item2)));
         }
     }
 
