@@ -25,6 +25,7 @@ var items = new Dictionary<string, Collider>();
 Collider Item(string name) =>
     items.TryGetValue(name, out var item) ? item : items[name] = new GameObject(name).AddComponent<Collider>();
 float F(string word) => float.Parse(word, CultureInfo.InvariantCulture);
+Vector3 Point(string[] w) => new Vector3(F(w[1]), F(w[2]), F(w[3]));
 
 string line;
 while ((line = Console.ReadLine()) != null)
@@ -38,10 +39,10 @@ while ((line = Console.ReadLine()) != null)
                 PlayerPrefs.SetInt(w[1], int.Parse(w[2], CultureInfo.InvariantCulture));
                 break;
             case "wall" when w.Length == 4:
-                new GameObject("Wall") { tag = "Wall" }.transform.position = new Vector3(F(w[1]), F(w[2]), F(w[3]));
+                new GameObject("Wall") { tag = "Wall" }.transform.position = Point(w);
                 break;
             case "move" when w.Length == 4:
-                player.transform.position = new Vector3(F(w[1]), F(w[2]), F(w[3]));
+                player.transform.position = Point(w);
                 break;
             case "enter" when w.Length == 2:
                 player.SendMessage("OnTriggerEnter", Item(w[1]));
