@@ -93,6 +93,7 @@ public class levelselection : MonoBehaviour
                    
                     if(Level4Chk==0)
                     GUI.DrawTexture(new Rect(SW*0.38f, SH*0.4f, SW*0.25f, SH*0.35f), LockTex);
+        	}
            
         		if (GUI.Button(new Rect(SW*0.03f, SH*0.578f, SW*0.08f, SH*0.13f), "",mySkin.customStyles[7]))
                 {
@@ -112,15 +113,16 @@ public class levelselection : MonoBehaviour
           
                 }
                 
-        	}
         	
         }
         
-         // Page two is drawn only while the saved "leveltwo" value is 0 or unset.
-         if(levelselection1 && leveltwo==0)
+         // Page two's level frame, button and lock are drawn only while the saved "leveltwo" value is 0 or unset.
+         if(levelselection1)
         {
         
         	GUI.DrawTexture(new Rect(0, 0, SW, SH), levelbg);
+        	if(leveltwo==0)
+        	{
         	GUI.DrawTexture(new Rect(SW *0.125f, SH*0.305f, SW*0.754f, SH*0.562f), frame);
         	
                     	if(Level2Chk==1)
@@ -132,6 +134,7 @@ public class levelselection : MonoBehaviour
                         }
                     if(Level2Chk==0)
                     GUI.DrawTexture(new Rect(SW*0.38f, SH*0.4f, SW*0.25f, SH*0.35f), LockTex);
+        	}
                     
                     if (GUI.Button(new Rect(SW*0.9f, SH*0.578f, SW*0.08f, SH*0.13f), "",mySkin.customStyles[6]))
                 {

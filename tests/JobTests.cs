@@ -26,7 +26,7 @@ public class JobTests : IDisposable
         foreach (var wall in GameObject.FindGameObjectsWithTag("Wall"))
             wall.SetActive(false);
         GUI.click = null;
-        foreach (var key in new[] { "Level1", "leveltwo", "levelthree" })
+        foreach (var key in new[] { "Level1", "leveltwo", "levelthree", "levelfour" })
             PlayerPrefs.SetInt(key, 0);
     }
 
@@ -161,11 +161,19 @@ public class JobTests : IDisposable
         Assert.DoesNotContain("DrawTexture LockTex", lines);
 
         PlayerPrefs.SetInt("leveltwo", 1);
-        Assert.Empty(Frame(menu));
+        Assert.Equal(new[] { "DrawTexture levelbg", "Button customStyles[6]", "Button customStyles[7]" }, Frame(menu));
 
         PlayerPrefs.SetInt("leveltwo", 0);
         Frame(menu, NextX, ArrowY);
         PlayerPrefs.SetInt("levelthree", 1);
         Assert.Equal(new[] { "DrawTexture levelbg", "Button customStyles[0]", "DrawTexture LockTex" }, Frame(menu));
+
+        PlayerPrefs.SetInt("levelthree", 0);
+        Frame(menu, NextX, ArrowY);
+        PlayerPrefs.SetInt("levelfour", 1);
+        Assert.Equal(new[]
+        {
+            "DrawTexture levelbg", "Button customStyles[7]", "Button customStyles[0]", "Button customStyles[7]"
+        }, Frame(menu));
     }
 }
