@@ -32,17 +32,16 @@ public class MainCameraChange : MonoBehaviour
         gos = GameObject.FindGameObjectsWithTag("Wall");
         GameObject closest = null;
         var distance = Mathf.Infinity;
-        Vector3 position = transform.position;
         {
             GameObject go;
             Vector3 diff;
             float curDistance;
-            int _ = 0, __ = gos.Length;
+            int i = 0, wallCount = gos.Length;
             // With no "Wall" objects the loop never runs, so the camera and flag keep their last
             // state.
-            while (_ < __)
+            while (i < wallCount)
             {
-                go = gos[_];
+                go = gos[i];
                 diff = go.transform.position - transform.position;
                 curDistance = diff.sqrMagnitude;
                 if (curDistance < distance)
@@ -63,7 +62,7 @@ public class MainCameraChange : MonoBehaviour
                         targetPointer_Bool = false;
                     }
                 }
-                _++;
+                i++;
             }
         }
         return closest;
