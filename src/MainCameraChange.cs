@@ -23,10 +23,10 @@ public class MainCameraChange : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        FindClosestEnemy();
+        FindClosestWall();
     }
 
-    public virtual GameObject FindClosestEnemy()
+    public virtual GameObject FindClosestWall()
     {
         GameObject[] gos;
         gos = GameObject.FindGameObjectsWithTag("Wall");

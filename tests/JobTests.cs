@@ -77,7 +77,7 @@ public class JobTests : IDisposable
 
         var far = Wall(8, 1, 1);
         var near = Wall(3, 3, 3);
-        Assert.Same(near, cameraChange.FindClosestEnemy());
+        Assert.Same(near, cameraChange.FindClosestWall());
         Assert.Equal((true, true), State());
 
         near.transform.position = new Vector3(3, 3, 3.1f);
