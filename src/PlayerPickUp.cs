@@ -10,7 +10,7 @@ public class PlayerPickUp : MonoBehaviour
 
     private bool inTrigger;
 
-    private Transform @object;
+    private Transform item;
 
     // Use this for initialization
     public virtual void Start()
@@ -24,12 +24,12 @@ public class PlayerPickUp : MonoBehaviour
     {
         inTrigger = true;
         // Kept after exit, so it still names the last item entered.
-        @object = other.transform;
+        item = other.transform;
     }
 
     public virtual void OnTriggerExit(Collider other)
     {
-        // Cleared by leaving any trigger, not only the one stored in @object.
+        // Cleared by leaving any trigger, not only the one stored in item.
         inTrigger = false;
     }
 

@@ -106,9 +106,9 @@ public class JobTests : IDisposable
 
         player.SendMessage("OnTriggerEnter", a);
         player.SendMessage("OnTriggerEnter", b);
-        Assert.Equal((true, b.transform), (Field("inTrigger"), Field("object")));
+        Assert.Equal((true, b.transform), (Field("inTrigger"), Field("item")));
         player.SendMessage("OnTriggerExit", a);
-        Assert.Equal((false, b.transform), (Field("inTrigger"), Field("object")));
+        Assert.Equal((false, b.transform), (Field("inTrigger"), Field("item")));
     }
 
     [Fact]
