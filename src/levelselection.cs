@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// The dk flag and the levelselection1, levelselection2 and levelselection3 flags pick which page
+/// The levelselection0 to levelselection3 flags pick which page
 /// OnGUI draws.
 /// </summary>
 [System.Serializable]
@@ -18,7 +18,7 @@ public class levelselection : MonoBehaviour
 	public Texture frame;
 	public Texture frame1;
 	public Texture frame2;
-	public bool dk;
+	public bool levelselection0;
 	public bool levelselection1;
 	public bool levelselection2;
 	public bool levelselection3;
@@ -35,7 +35,7 @@ public class levelselection : MonoBehaviour
 	
 	void Start()
 	{
-	dk = true;
+	levelselection0 = true;
     }
 
     void Update()
@@ -54,7 +54,7 @@ public class levelselection : MonoBehaviour
     void OnGUI()
     {
     	GUI.skin = mySkin;
-    	if(dk==true)
+    	if(levelselection0==true)
     	{
     	GUI.DrawTexture(new Rect(0, 0, SW, SH), levelbg);
     	// Rects are screen fractions. On 1280x720 the level frame is at (160, 219.6) and is 965.12
@@ -69,7 +69,7 @@ public class levelselection : MonoBehaviour
         if (GUI.Button(new Rect(SW*0.9f, SH*0.578f, SW*0.08f, SH*0.13f), "",mySkin.customStyles[6]))
         {
         	levelselection1 = true;
-        	dk = false;
+        	levelselection0 = false;
         }
         }
          if(levelselection3==true  )
@@ -108,7 +108,7 @@ public class levelselection : MonoBehaviour
                 if (GUI.Button(new Rect(SW*0.03f, SH*0.578f, SW*0.08f, SH*0.13f), "",mySkin.customStyles[7]))
                 {
                    
-                	dk = true;
+                	levelselection0 = true;
                     levelselection1 = false;
           
                 }
@@ -147,7 +147,7 @@ public class levelselection : MonoBehaviour
                 if (GUI.Button(new Rect(SW*0.03f, SH*0.578f, SW*0.08f, SH*0.13f), "",mySkin.customStyles[7]))
                 {
                    
-                	dk = true;
+                	levelselection0 = true;
                     levelselection1 = false;
           
                 }
